@@ -1,0 +1,10 @@
+namespace ControlFiness
+{
+    public enum Champ
+    {
+        mco,
+        ssr,
+        had,
+        psy
+    }
+}

@@ -1,0 +1,16 @@
+namespace ControlFiness
+{
+    public enum NomColonne
+    {
+        finessPmsi,
+        noFinessJur,
+        noFinessEta,
+        raiSocEt,
+        mco,
+        ssr,
+        had,
+        psy,
+        idRes,
+        niveau
+    }
+}
