@@ -9,7 +9,7 @@ namespace ControlFiness
 {
     public class CtrlFinessSrv
     {
-        private List<CtrlFiness> finessList;
+        private List<CtrlFiness> finessList = new List<CtrlFiness>();
 
         public CtrlFinessSrv(string nomCheminRefFiness)
         {
@@ -193,7 +193,7 @@ namespace ControlFiness
                         u = u + text + StringHelpers.DecodeBase64Unicode("OwA=");
                     }
 
-                    u.Remove(u.Length - 1, 1);
+                    u = u.Remove(u.Length - 1, 1);
                 }
                 catch (Exception ex)
                 {
