@@ -148,52 +148,52 @@ namespace ControlFiness
             }
         }
 
-        private void CleanFields(ref string[] t, ref string u)
+        private void CleanFields(ref string[] champs, ref string ligne)
         {
             checked
             {
                 try
                 {
-                    for (int i = 0; i < t.Length; i++)
+                    for (int i = 0; i < champs.Length; i++)
                     {
-                        int num;
+                        int position;
                         do
                         {
-                            num = t[i].IndexOf('"');
-                            if (num >= 0)
+                            position = champs[i].IndexOf('"');
+                            if (position >= 0)
                             {
-                                t[i] = t[i].Remove(num, 1);
+                                champs[i] = champs[i].Remove(position, 1);
                             }
                         }
-                        while (num >= 0);
+                        while (position >= 0);
                         do
                         {
-                            num = t[i].IndexOf('\t');
-                            if (num >= 0)
+                            position = champs[i].IndexOf('\t');
+                            if (position >= 0)
                             {
-                                t[i] = t[i].Remove(num, 1);
+                                champs[i] = champs[i].Remove(position, 1);
                             }
                         }
-                        while (num >= 0);
+                        while (position >= 0);
                         do
                         {
-                            num = t[i].IndexOf(StringHelpers.DecodeBase64Unicode("XAA="));
-                            if (num >= 0)
+                            position = champs[i].IndexOf(StringHelpers.DecodeBase64Unicode("XAA="));
+                            if (position >= 0)
                             {
-                                t[i] = t[i].Remove(num, 1);
+                                champs[i] = champs[i].Remove(position, 1);
                             }
                         }
-                        while (num >= 0);
+                        while (position >= 0);
                     }
 
-                    u = null;
-                    string[] array = t;
+                    ligne = null;
+                    string[] array = champs;
                     foreach (string text in array)
                     {
-                        u = u + text + StringHelpers.DecodeBase64Unicode("OwA=");
+                        ligne = ligne + text + StringHelpers.DecodeBase64Unicode("OwA=");
                     }
 
-                    u = u.Remove(u.Length - 1, 1);
+                    ligne = ligne.Remove(ligne.Length - 1, 1);
                 }
                 catch (Exception ex)
                 {
@@ -202,14 +202,14 @@ namespace ControlFiness
             }
         }
 
-        private bool IsNotEmpty(string t)
+        private bool IsNotEmpty(string valeur)
         {
             bool result = true;
             checked
             {
                 try
                 {
-                    if (string.IsNullOrEmpty(t))
+                    if (string.IsNullOrEmpty(valeur))
                     {
                         result = false;
                     }
@@ -223,14 +223,14 @@ namespace ControlFiness
             }
         }
 
-        private bool ContainsDelimiter(string t)
+        private bool ContainsDelimiter(string ligne)
         {
             bool result = true;
             checked
             {
                 try
                 {
-                    if (t.IndexOf(StringHelpers.DecodeBase64Unicode("OwA=")) < 0)
+                    if (ligne.IndexOf(StringHelpers.DecodeBase64Unicode("OwA=")) < 0)
                     {
                         result = false;
                     }
@@ -244,7 +244,7 @@ namespace ControlFiness
             }
         }
 
-        private void LoadFinessFile(string t)
+        private void LoadFinessFile(string nomCheminRefFiness)
         {
             StreamReader streamReader = null;
             StringReader stringReader = null;
@@ -252,23 +252,23 @@ namespace ControlFiness
             {
                 try
                 {
-                    string text = string.Empty;
+                    string ligne = string.Empty;
                     CtrlFiness item = null;
                     RijndaelSimple rijndaelSimple = new RijndaelSimple();
-                    streamReader = new StreamReader(t, System.Text.Encoding.Default);
+                    streamReader = new StreamReader(nomCheminRefFiness, System.Text.Encoding.Default);
                     string conteneur = streamReader.ReadToEnd();
                     streamReader.Close();
-                    string s = rijndaelSimple.decrypterChaine("DECRYPTION_KEY_PLACEHOLDER", conteneur);
-                    stringReader = new StringReader(s);
-                    while ((text = stringReader.ReadLine()) != null)
+                    string contenuDecrypte = rijndaelSimple.decrypterChaine("DECRYPTION_KEY_PLACEHOLDER", conteneur);
+                    stringReader = new StringReader(contenuDecrypte);
+                    while ((ligne = stringReader.ReadLine()) != null)
                     {
-                        if (!ContainsDelimiter(text))
+                        if (!ContainsDelimiter(ligne))
                         {
                             throw new Exception(CtrlFConstantes.C_MSG_DELIMITEUR);
                         }
 
-                        string[] champs = text.Split(new char[] { ';' });
-                        CleanFields(ref champs, ref text);
+                        string[] champs = ligne.Split(new char[] { ';' });
+                        CleanFields(ref champs, ref ligne);
                         if (!IsNotEmpty(champs[0]))
                         {
                             throw new Exception(CtrlFConstantes.C_MSG_FIN_PMSI_VIDE);
