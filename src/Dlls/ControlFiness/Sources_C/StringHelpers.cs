@@ -2,10 +2,9 @@ using System;
 
 internal class StringHelpers
 {
-    internal static string DecodeBase64Unicode(string t)
+    internal static string DecodeBase64Unicode(string texteBase64)
     {
-        byte[] array = Convert.FromBase64String(t);
-        string @string = System.Text.Encoding.Unicode.GetString(array, 0, array.Length);
-        return @string;
+        byte[] octets = Convert.FromBase64String(texteBase64);
+        return System.Text.Encoding.Unicode.GetString(octets, 0, octets.Length);
     }
 }

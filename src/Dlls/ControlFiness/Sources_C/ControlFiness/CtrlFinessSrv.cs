@@ -187,10 +187,9 @@ namespace ControlFiness
                     }
 
                     ligne = null;
-                    string[] array = champs;
-                    foreach (string text in array)
+                    foreach (string champ in champs)
                     {
-                        ligne = ligne + text + StringHelpers.DecodeBase64Unicode("OwA=");
+                        ligne = ligne + champ + StringHelpers.DecodeBase64Unicode("OwA=");
                     }
 
                     ligne = ligne.Remove(ligne.Length - 1, 1);
@@ -255,7 +254,7 @@ namespace ControlFiness
                     string ligne = string.Empty;
                     CtrlFiness item = null;
                     RijndaelSimple rijndaelSimple = new RijndaelSimple();
-                    streamReader = new StreamReader(nomCheminRefFiness, System.Text.Encoding.Default);
+                    streamReader = new StreamReader(nomCheminRefFiness, Encoding.Default);
                     string conteneur = streamReader.ReadToEnd();
                     streamReader.Close();
                     string contenuDecrypte = rijndaelSimple.decrypterChaine("DECRYPTION_KEY_PLACEHOLDER", conteneur);
