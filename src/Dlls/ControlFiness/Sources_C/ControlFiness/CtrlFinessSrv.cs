@@ -319,11 +319,6 @@ namespace ControlFiness
                         }
 
                         item = new CtrlFiness(champs[0], champs[1], champs[2], champs[3], champs[4], champs[5], champs[6], champs[7], champs[8], champs[9]);
-                        if (finessList == null)
-                        {
-                            finessList = new List<CtrlFiness>();
-                        }
-
                         finessList.Add(item);
                     }
                 }
